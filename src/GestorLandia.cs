@@ -412,7 +412,7 @@ public class GestorLandia : MonoBehaviour {
     }
     public void Grabala()
     {
-        require = 5;
+        require = 15;
         CheckAvai(3);
     }
     public void LevelMenu()
@@ -622,12 +622,12 @@ public class GestorLandia : MonoBehaviour {
     }
 
     /// <summary>
-    /// require is only the level shown in the refusal message; CheckAvai itself tests 10 for
-    /// missions.
+    /// require is the level shown in the refusal message, the same LvApto 10 that CheckAvai tests
+    /// for missions.
     /// </summary>
     public void Misiones()
     {
-         require = 3;
+         require = 10;
         CheckAvai(1);
     }
 
@@ -663,7 +663,7 @@ public class GestorLandia : MonoBehaviour {
     {
         AdsGestion.sudmg = 2;
 
-        require = 5;
+        require = 15;
         CheckAvai(2);
     }
     /// <summary>
@@ -1014,7 +1014,8 @@ public class GestorLandia : MonoBehaviour {
 
     /// <summary>
     /// Mode 1 is missions and needs LvApto ≥ 10. Mode 2 is hard mode and mode 3 is recording; both
-    /// need LvApto ≥ 15. Callers set require first because the refusal message shows it.
+    /// need LvApto ≥ 15. Callers set require to that level first because the refusal message
+    /// shows it.
     /// </summary>
     void CheckAvai(int modo)
     {

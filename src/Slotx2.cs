@@ -1,0 +1,40 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// The mission machine: while switched on it spins until the quest panel is awake, then picks the
+/// mission type and goal (1 to 8 each) and starts the quest.
+/// </summary>
+public class Slotx2 : MonoBehaviour {
+
+	public static bool hagoQuest;
+	public static int TipoMision;
+	public QuestEvents quest;
+
+	bool elegido;
+
+	void Awake () {
+		hagoQuest = false;
+	}
+
+	void OnEnable () {
+		elegido = false;
+		StartCoroutine(Elige());
+	}
+
+	void Update () {
+		if (!elegido) transform.Rotate(0, 360 * Time.deltaTime, 0);
+	}
+
+	IEnumerator Elige () {
+		while (!quest.gameObject.activeInHierarchy) {
+			yield return null;
+		}
+		int tipo = Random.Range(1, 9);
+		int meta = Random.Range(1, 9);
+		TipoMision = tipo;
+		hagoQuest = true;
+		elegido = true;
+		quest.Activar(tipo, meta);
+	}
+}
