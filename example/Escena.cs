@@ -84,7 +84,7 @@ public static class Escena
 			zonaZigz, zonaAsce, moneda, fondo,
 			Prefab("META", "Meta", 0, typeof(BoxCollider), typeof(MeshRenderer)),
 			Prefab("Lava", "Muerte", 0, typeof(BoxCollider), typeof(MeshRenderer)),
-			Prefab("CuboSorpresa", "Mongoladas", 0, typeof(BoxCollider), typeof(MeshRenderer), typeof(RptateBox)),
+			Rompe(Prefab("CuboSorpresa", "Mongoladas", 0, typeof(BoxCollider), typeof(MeshRenderer), typeof(RptateBox)), 8, "Player"),
 			Prefab("partis", "Untagged", 0, typeof(ParticleSystem), typeof(MeshRenderer), typeof(PoolParticleHelper), typeof(SelfDestroy)),
 			Prefab("partisSpawn", "Untagged", 0, typeof(ParticleSystem), typeof(PoolTierra)),
 			Prefab("chispas", "Untagged", 0, typeof(ParticleSystem), typeof(MeshRenderer), typeof(PoolParticleHelper), typeof(PoolTierra)),
@@ -92,9 +92,10 @@ public static class Escena
 			Prefab("Deco2", "Untagged", 0, typeof(MeshRenderer), typeof(RotateTor)),
 			Prefab("Deco3", "Untagged", 0, typeof(MeshRenderer), typeof(Miueve)),
 			Prefab("Deco4", "Untagged", 0, typeof(MeshRenderer), typeof(ScaleTest)),
-			Prefab("Raptor", "Creeper", 0, typeof(BoxCollider), typeof(MeshRenderer)),
-			Prefab("Creeper", "Creeper", 0, typeof(BoxCollider), typeof(MeshRenderer)),
-			Prefab("Zombie", "Creeper", 0, typeof(BoxCollider), typeof(MeshRenderer)),
+			Rompe(Prefab("Raptor", "Creeper", 0, typeof(BoxCollider), typeof(MeshRenderer)), 2, "Disparo"),
+			Rompe(Prefab("Creeper", "Creeper", 0, typeof(BoxCollider), typeof(MeshRenderer)), 3, "Disparo"),
+			Rompe(Prefab("Zombie", "Creeper", 0, typeof(BoxCollider), typeof(MeshRenderer)), 4, "Disparo"),
+			Prefab("SavePoint", "SavePoint", 0, typeof(BoxCollider), typeof(MeshRenderer)),
 		};
 		foreach (GameObject p in prefabs.FindAll(p => p.layer == 8)) p.transform.position = new Vector3(0, 27.2f, -46.5f);
 		foreach (string d in Disparos)
@@ -139,6 +140,7 @@ public static class Escena
 		info.Dista = Texto("Dista", gl.CLevel);
 		info.Enemie = Texto("Enemie", gl.CLevel);
 		info.Rewar = Texto("Rewar", gl.CLevel);
+		for (int n = 1; n <= 15; n++) Nivel(n, Obj("Nivel" + n, gl.CLevel).AddComponent<BotonNivel>()).info = info;
 
 		// The controls.
 		DPadBase dpad = Obj("DPad", gl.Controles).AddComponent<DPadBase>();
@@ -196,7 +198,7 @@ public static class Escena
 		gl.InstaLv = Obj("InstaLv");
 		gl.InstaLv.transform.position = new Vector3(2, 27.2f, -46.5f);
 		LvCtrl nivel = Poner<LvCtrl>(gl.InstaLv);
-		nivel.SpawnablePrefabs = prefabs.FindAll(p => p.layer == 8 || p.tag == "Meta" || p.tag == "Creeper" || p.name == "CuboSorpresa").ToArray();
+		nivel.SpawnablePrefabs = prefabs.FindAll(p => p.layer == 8 || p.tag == "Meta" || p.tag == "Creeper" || p.name == "CuboSorpresa" || p.name == "SavePoint").ToArray();
 		nivel.milava = "Lava";
 		nivel.Moneda = "Moneda";
 		nivel.CubSorpre = "CuboSorpresa";
@@ -265,6 +267,32 @@ public static class Escena
 		regalo.transform.position = new Vector3(3, 31, -46.8f);
 		regalo.GetComponent<RegaloDado>().MiRegaloEs = "Marcos";
 		regalo.GetComponent<RegaloDado>().Explosion = explosion;
+	}
+
+	static GameObject Rompe(GameObject g, int tipo, string rompe)
+	{
+		Rompible r = g.AddComponent<Rompible>();
+		r.tipo = tipo;
+		r.rompe = rompe;
+		return g;
+	}
+
+	/// <summary>A level button shows what the level's script holds: its length, its enemies and its reward.</summary>
+	static BotonNivel Nivel(int n, BotonNivel b)
+	{
+		int distancia = 0, enemigos = 0;
+		foreach (string l in Resources.Load<TextAsset>("Niveles/Level" + n).text.Split('\n'))
+		{
+			string[] p = l.Trim().Split(' ');
+			if (p[0] == "spawn" && (p[1] == "Raptor" || p[1] == "Creeper" || p[1] == "Zombie")) enemigos++;
+			if (p[0] == "spawn") distancia += int.Parse(p[2]);
+			if (p[0] == "coin") b.recompensa = p[1] + " coins";
+			if (p[0] == "pj") b.recompensa = p[1];
+		}
+		b.nivel = n;
+		b.distancia = distancia.ToString();
+		b.enemigos = enemigos.ToString();
+		return b;
 	}
 
 	static Material[] Materiales(string nombre, int n)
