@@ -57,8 +57,10 @@ public class PoolManager : MonoBehaviour
 		PoolItem item = p.items.Find(i => !i.gameObject.activeSelf);
 		if (item == null)
 		{
+			bool activo = p.prefab.activeSelf;
+			p.prefab.SetActive(false);
 			GameObject g = Instantiate(p.prefab, position, rotation);
-			g.SetActive(false);
+			p.prefab.SetActive(activo);
 			item = g.GetComponent<PoolItem>() ?? g.AddComponent<PoolItem>();
 			item.pool = p.prefab.name;
 			g.transform.SetParent(p.raiz);

@@ -6,7 +6,7 @@ using System.Reflection;
 namespace UnityEngine
 {
 	/// <summary>
-	/// The host builds a scene with Cargar(), every field set, then Arrancar() wakes it as Unity's
+	/// The host builds a scene with Cargar(), every field set, then Arrancar() wakes and starts it as Unity's
 	/// scene load does; Frame() runs one frame. ConstruirEscena builds the scene that LoadScene asks for.
 	/// </summary>
 	public static class Motor
@@ -32,6 +32,7 @@ namespace UnityEngine
 				if (!g.destruido && g.activeInHierarchy)
 					foreach (Component c in g.componentes.ToArray())
 						if (!c.despierto && g.activeInHierarchy) Despertar(c);
+			Iniciar();
 		}
 
 		/// <summary>Keeps an object and its children out of the scene, as a prefab asset is.</summary>
@@ -61,12 +62,7 @@ namespace UnityEngine
 		{
 			Time.Avanzar(Paso);
 			Input.Avanzar();
-			for (bool otra = true; otra;)
-			{
-				otra = false;
-				foreach (MonoBehaviour m in Activos())
-					if (!m.iniciado && m.enabled) { m.iniciado = true; otra = true; Enviar(m, "Start", null); }
-			}
+			Iniciar();
 			Llamar("FixedUpdate");
 			Llamar("Update");
 			foreach (GameObject g in escena.ToArray())
@@ -84,6 +80,17 @@ namespace UnityEngine
 					if (!g.transform.root.gameObject.conservar) DestruirYa(g);
 				if (ConstruirEscena == null) Debug.LogError("Scene '" + nombre + "' couldn't be loaded");
 				else ConstruirEscena(nombre);
+			}
+		}
+
+		/// <summary>Start, once, for every enabled behaviour before its first Update.</summary>
+		static void Iniciar()
+		{
+			for (bool otra = true; otra;)
+			{
+				otra = false;
+				foreach (MonoBehaviour m in Activos())
+					if (!m.iniciado && m.enabled) { m.iniciado = true; otra = true; Enviar(m, "Start", null); }
 			}
 		}
 
