@@ -222,6 +222,7 @@ public static class Escena
 		gl.GestorQuest = Obj("GestorQuest", canvas);
 		QuestEvents quest = Poner<QuestEvents>(gl.GestorQuest);
 		quest.SpriteRegalo = Obj("SpriteRegalo", gl.GestorQuest, typeof(MeshRenderer));
+		quest.SpriteRegalo.SetActive(false);
 		quest.Muneco = Obj("Muneco", gl.GestorQuest);
 		Obj("Cuerpo", quest.Muneco, typeof(SkinnedMeshRenderer));
 		quest.Coco = coco;

@@ -18,6 +18,9 @@ namespace TouchControlsKit
 		/// <summary>The host presses a button; it is down only in the next frame.</summary>
 		public static void Pulsar(string buttonName) { pulsados[buttonName] = Time.frameCount + 1; }
 
+		/// <summary>A new launch has no buttons pending.</summary>
+		internal static void Limpiar() { pulsados.Clear(); }
+
 		public static bool GetButtonDown(string buttonName) { return pulsados.TryGetValue(buttonName, out int f) && f == Time.frameCount; }
 
 		/// <summary>A hidden d-pad gives nothing.</summary>

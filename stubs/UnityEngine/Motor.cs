@@ -55,6 +55,7 @@ namespace UnityEngine
 			cargando = false;
 			Time.Reiniciar();
 			Input.Limpiar();
+			TouchControlsKit.InputManager.Limpiar();
 			Application.salido = false;
 		}
 
