@@ -46,6 +46,7 @@ public class CameraSmoothFollow : Seguimiento {
 		Reloj();
 		target.transform.position = posIni;
 		CtrlJuga.posold = 0;
+		suVida.muertoini = false;
 		suVida.ReLv();
 		suVida.Vamos();
 	}

@@ -84,6 +84,8 @@ public class NivelTests : Base
 		Assert.Equal(Language.Get("FAIL"), Texto("failed"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Mongoladas"));
 		Assert.Equal(9, PlayerPrefs.GetInt("Perras"));
+		Run("click GestorLandia goDaleNormal", "touch Jugador Creeper");
+		Assert.True(Obj("CDeadLv").activeSelf);
 		Run("click GestorLandia goDaleNormal", "seen InstaLv", "frames 3880");
 		Assert.False(Obj("CDeadLv").activeSelf);
 		Run("frames 40");
