@@ -71,9 +71,11 @@ public static class Anfitrion
 		throw new ArgumentException("no button for " + metodo);
 	}
 
-	/// <summary>A contact: a collider with that tag, at the object's place, enters its trigger.</summary>
+	/// <summary>A contact: a collider with that tag, at the object's place, enters its trigger; an object whose colliders are all off feels nothing.</summary>
 	public static void Tocar(GameObject g, string tag)
 	{
+		Collider[] propios = g.GetComponents<Collider>();
+		if (propios.Length > 0 && propios.All(c => !c.enabled)) return;
 		GameObject otro = Motor.Prefab(new GameObject(tag, typeof(BoxCollider), typeof(MeshRenderer)));
 		otro.tag = tag;
 		otro.transform.position = g.transform.position;

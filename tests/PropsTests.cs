@@ -45,8 +45,8 @@ public class PropsTests : Base
 		Abrir();
 		GameObject r = Obj("Regalo");
 		Transform u = Obj("Unlock").transform;
-		Run("frames 1");
-		Assert.False(r.GetComponent<BoxCollider>().enabled);
+		Run("frames 1", "touch Regalo Player");
+		Assert.Equal(0, PlayerPrefs.GetInt("Marcos"));
 		r.transform.position = new Vector3(3, 20, 0);
 		Run("frames 1");
 		Cerca(new Vector3(3, 27, -46.8f), r.transform.position);
