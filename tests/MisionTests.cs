@@ -55,6 +55,9 @@ public class MisionTests : Base
 		PlayerPrefs.SetInt("LvApto", 15);
 		Run("click GestorLandia Grabala");
 		Assert.True(Obj("toRecord").GetComponent<Button>().enabled);
+		PlayerPrefs.SetInt("Maricas", 88);
+		Run("click GestorLandia OnReadyForRecording true");
+		Assert.Equal(88, typeof(GestorLandia).GetField("SuperBest", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Uno<GestorLandia>()));
 		AdsGestion.sudmg = 0;
 		Run("click GestorLandia Empezamos");
 		Assert.Equal(2, AdsGestion.sudmg);
