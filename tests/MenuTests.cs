@@ -81,9 +81,11 @@ public class MenuTests : Base
 	[Fact]
 	public void SesionYConectado()
 	{
-		Abrir();
+		Abrir("Recorrido=40", "totallv=6");
 		Run("frames 1");
 		Sesion(true);
+		Assert.Equal(40, Social.Puntuaciones["YOUR_LEADERBOARD_ID_DISTANCE"]);
+		Assert.Equal(6, Social.Puntuaciones["YOUR_LEADERBOARD_ID_LEVELS"]);
 		Assert.Equal(0, PlayerPrefs.GetInt("Conectado"));
 		Assert.StartsWith("You are signed in", Texto("msg"));
 		Run("click GestorJuego OnSignIn", "frames 1");
