@@ -26,7 +26,7 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled = true, isTrigger;
+		public bool enabled = true;
 	}
 
 	public class BoxCollider : Collider
@@ -59,7 +59,6 @@ namespace UnityEngine
 			var par = (Math.Min(layer1, layer2), Math.Max(layer1, layer2));
 			if (ignore) ignoradas.Add(par); else ignoradas.Remove(par);
 		}
-		public static bool GetIgnoreLayerCollision(int layer1, int layer2) { return ignoradas.Contains((Math.Min(layer1, layer2), Math.Max(layer1, layer2))); }
 
 		/// <summary>Tests the ray against the enabled box colliders of active objects on the mask's layers.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
@@ -136,7 +135,7 @@ namespace UnityEngine
 	public class SkinnedMeshRenderer : Renderer { }
 	public class SpriteRenderer : Renderer { public Sprite sprite; }
 
-	public class Light : Behaviour { public Color color = Color.white; public float intensity = 1; }
+	public class Light : Behaviour { public Color color = Color.white; }
 	public static class RenderSettings { public static Color ambientSkyColor; }
 	public static class QualitySettings { public static float shadowDistance = 40; }
 
@@ -159,7 +158,6 @@ namespace UnityEngine
 		public float speed = 1;
 		public RuntimeAnimatorController runtimeAnimatorController;
 		public void SetBool(string name, bool value) { bools[name] = value; }
-		public bool GetBool(string name) { return bools.TryGetValue(name, out bool b) && b; }
 		public static int StringToHash(string name) { return name.GetHashCode(); }
 	}
 

@@ -111,7 +111,6 @@ namespace UnityEngine
 			foreach (Component c in componentes.ToArray())
 				if (c is MonoBehaviour m) Motor.Enviar(m, methodName, value);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public static GameObject Find(string name)
 		{
@@ -135,7 +134,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public void SendMessage(string methodName) { go.SendMessage(methodName, null); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-		public bool CompareTag(string t) { return go.tag == t; }
 		internal virtual void AlActivar() { }
 	}
 
@@ -153,7 +151,6 @@ namespace UnityEngine
 					Motor.Enviar(m, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
-		public bool isActiveAndEnabled { get { return habilitado && (object)go != null && go.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -171,7 +168,6 @@ namespace UnityEngine
 			return c;
 		}
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.terminada = true; }
-		public void StopAllCoroutines() { Motor.Parar(this); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 
@@ -187,8 +183,6 @@ namespace UnityEngine
 
 		public Transform parent { get { return padre; } set { SetParent(value); } }
 		public Transform root { get { return padre == null ? this : padre.root; } }
-		public int childCount { get { return hijos.Count; } }
-		public Transform GetChild(int i) { return hijos[i]; }
 		public void SetParent(Transform p, bool worldPositionStays = true)
 		{
 			Vector3 pos = position;

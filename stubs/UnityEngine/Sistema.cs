@@ -9,7 +9,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine(message); }
 		public static void LogError(object message) { Console.WriteLine("ERROR: " + message); }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}
@@ -23,9 +22,7 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue = "") { return datos.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 		public static void SetInt(string key, int value) { datos[key] = value; }
 		public static void SetString(string key, string value) { datos[key] = value; }
-		public static bool HasKey(string key) { return datos.ContainsKey(key); }
 		public static void DeleteAll() { datos.Clear(); }
-		public static void Save() { }
 
 		public static IEnumerable<string> Lineas() { return datos.Select(p => p.Key + "=" + p.Value); }
 
@@ -69,7 +66,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Space, Return, Escape, LeftArrow, RightArrow, UpArrow, DownArrow }
+	public enum KeyCode { None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Space, Return, Escape }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public struct Touch
 	{
@@ -109,7 +106,7 @@ namespace UnityEngine
 		public static int width = 1280, height = 720, sleepTimeout = SleepTimeout.SystemSetting;
 	}
 
-	public enum RuntimePlatform { WindowsPlayer, WindowsEditor, LinuxPlayer, Android, IPhonePlayer }
+	public enum RuntimePlatform { WindowsPlayer, LinuxPlayer, Android, IPhonePlayer }
 
 	public static class Application
 	{
