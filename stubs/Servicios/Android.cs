@@ -7,13 +7,6 @@ namespace UnityEngine
 	{
 		public static HashSet<string> PaquetesInstalados = new HashSet<string>();
 
-		readonly string nombre;
-
-		internal AndroidJavaObject(string nombre)
-		{
-			this.nombre = nombre;
-		}
-
 		public T Call<T>(string methodName, params object[] args)
 		{
 			if (typeof(T) != typeof(AndroidJavaObject))
@@ -28,18 +21,13 @@ namespace UnityEngine
 					return default(T);
 				}
 			}
-			return (T)(object)new AndroidJavaObject(methodName);
-		}
-
-		public override string ToString()
-		{
-			return nombre;
+			return (T)(object)new AndroidJavaObject();
 		}
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className) : base(className)
+		public AndroidJavaClass(string className)
 		{
 		}
 
@@ -49,7 +37,7 @@ namespace UnityEngine
 			{
 				return default(T);
 			}
-			return (T)(object)new AndroidJavaObject(fieldName);
+			return (T)(object)new AndroidJavaObject();
 		}
 	}
 }

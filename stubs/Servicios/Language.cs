@@ -31,11 +31,6 @@ public static class Language
 		return actual;
 	}
 
-	public static void SwitchLanguage(LanguageCode code)
-	{
-		actual = code;
-	}
-
 	public static void SwitchLanguage(string code)
 	{
 		int indice = Array.IndexOf(Enum.GetNames(typeof(LanguageCode)), code);
