@@ -11,9 +11,8 @@ namespace UnityEngine
 	/// </summary>
 	public static class Motor
 	{
-		public static float Paso = 1f / 60f;
+		const float Paso = 1f / 60f;
 		public static Action<string> ConstruirEscena;
-		public static readonly List<string> Errores = new List<string>();
 		internal static readonly List<GameObject> escena = new List<GameObject>();
 		internal static readonly List<Coroutine> rutinas = new List<Coroutine>();
 		static readonly List<Object> pendientes = new List<Object>();
@@ -50,7 +49,6 @@ namespace UnityEngine
 			escena.Clear();
 			rutinas.Clear();
 			pendientes.Clear();
-			Errores.Clear();
 			escenaPendiente = null;
 			cargando = false;
 			Time.Reiniciar();
@@ -187,9 +185,7 @@ namespace UnityEngine
 
 		internal static void Fallo(Exception e)
 		{
-			string linea = e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace;
-			Errores.Add(linea);
-			Debug.LogError(linea);
+			Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
 		}
 
 		internal static void Destruir(Object o)
@@ -301,7 +297,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time, deltaTime, timeScale = 1, fixedDeltaTime = 1f / 60f;
+		public static float time, deltaTime, timeScale = 1;
 		public static int frameCount;
 		internal static void Avanzar(float paso)
 		{
