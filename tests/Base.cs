@@ -13,7 +13,6 @@ public abstract class Base
 		PlayerPrefs.DeleteAll();
 		GameManager.Reiniciar();
 		OneSignal.Reiniciar();
-		Language.Reiniciar();
 		Advertisement.Resultado = ShowResult.Finished;
 		Advertisement.Mostrados = 0;
 		AndroidJavaObject.PaquetesInstalados.Clear();

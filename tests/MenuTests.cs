@@ -59,6 +59,9 @@ public class MenuTests : Base
 			if (i == 0) Assert.Equal("Level gescheitert", Language.Get("FAIL"));
 		}
 		Assert.Equal("Level failed", Language.Get("FAIL"));
+		Run("click CtrlSett CmbLg", "click CtrlSett CmbLg");
+		Escena.Iniciar();
+		Assert.Equal(("Español", "ES"), (Texto("Langu"), PlayerPrefs.GetString("idioma")));
 		Run("click SendEvents SwiNoti");
 		Assert.False(OneSignal.Suscrito);
 		Assert.Equal(1, PlayerPrefs.GetInt("Notis"));

@@ -1,4 +1,5 @@
-// Replacement for the Language localisation package: texts come from the tab-separated Resources/Idiomas file.
+// Replacement for the Language localisation package: texts come from the tab-separated Resources/Idiomas file;
+// the language last switched to is kept in PlayerPrefs and is the one in effect at the next launch.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -17,26 +18,21 @@ public enum LanguageCode
 
 public static class Language
 {
-	static LanguageCode actual = LanguageCode.EN;
+	const string clave = "Language";
 	static string[] columnas;
 	static Dictionary<string, string[]> textos;
 
-	public static void Reiniciar()
-	{
-		actual = LanguageCode.EN;
-	}
-
 	public static LanguageCode CurrentLanguage()
 	{
-		return actual;
+		int indice = Array.IndexOf(Enum.GetNames(typeof(LanguageCode)), PlayerPrefs.GetString(clave));
+		return indice >= 0 ? (LanguageCode)indice : LanguageCode.EN;
 	}
 
 	public static void SwitchLanguage(string code)
 	{
-		int indice = Array.IndexOf(Enum.GetNames(typeof(LanguageCode)), code);
-		if (indice >= 0)
+		if (Array.IndexOf(Enum.GetNames(typeof(LanguageCode)), code) >= 0)
 		{
-			actual = (LanguageCode)indice;
+			PlayerPrefs.SetString(clave, code);
 		}
 	}
 
@@ -47,7 +43,7 @@ public static class Language
 			return key;
 		}
 		string[] fila;
-		int columna = Array.IndexOf(columnas, actual.ToString());
+		int columna = Array.IndexOf(columnas, CurrentLanguage().ToString());
 		if (columna < 1 || !textos.TryGetValue(key, out fila) || columna >= fila.Length || fila[columna].Length == 0)
 		{
 			return key;
