@@ -198,7 +198,7 @@ public static class Escena
 		gl.InstaLv = Obj("InstaLv");
 		gl.InstaLv.transform.position = new Vector3(2, 27.2f, -46.5f);
 		LvCtrl nivel = Poner<LvCtrl>(gl.InstaLv);
-		nivel.SpawnablePrefabs = prefabs.FindAll(p => p.layer == 8 || p.tag == "Meta" || p.tag == "Creeper" || p.name == "CuboSorpresa" || p.name == "SavePoint").ToArray();
+		nivel.SpawnablePrefabs = prefabs.FindAll(p => p.layer == 8 || p.name == "ZonaVaci" || p.tag == "Meta" || p.tag == "Creeper" || p.name == "CuboSorpresa" || p.name == "SavePoint").ToArray();
 		nivel.milava = "Lava";
 		nivel.Moneda = "Moneda";
 		nivel.CubSorpre = "CuboSorpresa";

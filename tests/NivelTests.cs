@@ -49,6 +49,10 @@ public class NivelTests : Base
 		Run("press shootButton", "frames 2");
 		Assert.Equal("2", Texto("show2"));
 		Assert.Contains("Bola: 1", PoolManager.Fuera());
+		PlayerPrefs.SetInt("LvApto", 11);
+		Jugar("12");
+		Assert.Equal(new[] { 4f }, Xs("ZonaVaci"));
+		Assert.Equal(new[] { 14.5f }, Xs("META"));
 	}
 
 	[Fact]
