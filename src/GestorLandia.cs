@@ -818,6 +818,7 @@ public class GestorLandia : MonoBehaviour {
     {
         ClvEnd.SetActive(true);
         CHud.SetActive(false);
+        Jugando = false;
 
     }
 

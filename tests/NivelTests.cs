@@ -64,6 +64,8 @@ public class NivelTests : Base
 		Assert.Equal(20, PlayerPrefs.GetInt("Perras"));
 		Assert.True(Obj("ClvEnd").activeSelf);
 		Assert.Equal(2, PlayerPrefs.GetInt("LvApto"));
+		Run("frames 4000");
+		Assert.False(Obj("CDeadLv").activeSelf);
 		Run("click GestorLandia GodaleNext", "seen InstaLv", "frames 20");
 		Assert.Equal("2", PlayerPrefs.GetString("LevelGo"));
 		Assert.False(Obj("ClvEnd").activeSelf);
