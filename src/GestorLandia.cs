@@ -802,8 +802,8 @@ public class GestorLandia : MonoBehaviour {
         CHud.SetActive(false);
         CDeadLv.SetActive(true);
 
-        // With two continues counted, the ad continue offer for level mode is hidden.
-        if (Continues == 2)
+        // With two or more continues counted, the ad continue offer for level mode is hidden.
+        if (Continues >= 2)
         {
             Contiad.SetActive(false);
         } else

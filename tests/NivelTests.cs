@@ -118,6 +118,9 @@ public class NivelTests : Base
 		Assert.False(Obj("Contiad").activeSelf);
 		Run("click GestorLandia siConti", "frames 200");
 		Assert.InRange(j.position.x, x - 0.02f, x + 0.02f);
+		Run("touch Jugador Muerte");
+		Assert.True(Obj("CDeadLv").activeSelf);
+		Assert.False(Obj("Contiad").activeSelf);
 	}
 
 	[Fact]
