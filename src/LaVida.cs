@@ -172,6 +172,7 @@ public class LaVida : MonoBehaviour {
 		miBody.isKinematic = false;
 		miBody.useGravity=true;
 		dale=false;
+		saveX = 0;
 		
 	}
 

@@ -121,6 +121,8 @@ public class NivelTests : Base
 		Run("touch Jugador Muerte");
 		Assert.True(Obj("CDeadLv").activeSelf);
 		Assert.False(Obj("Contiad").activeSelf);
+		Run("click GestorLandia goDaleNormal", "dpad 1", "frames 30", "dpad 0", "touch Jugador Muerte", "click GestorLandia ContiLv", "frames 200");
+		Assert.InRange(j.position.x, -0.02f, 0.02f);
 	}
 
 	[Fact]
