@@ -278,21 +278,19 @@ public static class Escena
 		return g;
 	}
 
-	/// <summary>A level button shows what the level's script holds: its length, its enemies and its reward.</summary>
+	/// <summary>A level button holds what its level gives, as the scene holds it: the distance the player's count shows at the goal, the enemies and the reward.</summary>
+	static readonly string[,] Niveles = {
+		{ "10", "1", "20 coins" }, { "10", "1", "40 coins" }, { "9", "2", "Marcos" }, { "11", "1", "80 coins" }, { "10", "2", "100 coins" },
+		{ "13", "2", "LittleMak" }, { "13", "2", "140 coins" }, { "15", "2", "160 coins" }, { "14", "3", "DeadPool" }, { "15", "2", "200 coins" },
+		{ "15", "2", "220 coins" }, { "15", "2", "Flash" }, { "15", "2", "260 coins" }, { "15", "2", "280 coins" }, { "14", "3", "Joker" },
+	};
+
 	static BotonNivel Nivel(int n, BotonNivel b)
 	{
-		int distancia = 0, enemigos = 0;
-		foreach (string l in Resources.Load<TextAsset>("Niveles/Level" + n).text.Split('\n'))
-		{
-			string[] p = l.Trim().Split(' ');
-			if (p[0] == "spawn" && (p[1] == "Raptor" || p[1] == "Creeper" || p[1] == "Zombie")) enemigos++;
-			if (p[0] == "spawn") distancia += int.Parse(p[2]);
-			if (p[0] == "coin") b.recompensa = p[1] + " coins";
-			if (p[0] == "pj") b.recompensa = p[1];
-		}
 		b.nivel = n;
-		b.distancia = distancia.ToString();
-		b.enemigos = enemigos.ToString();
+		b.distancia = Niveles[n - 1, 0];
+		b.enemigos = Niveles[n - 1, 1];
+		b.recompensa = Niveles[n - 1, 2];
 		return b;
 	}
 

@@ -15,9 +15,9 @@ public class NivelTests : Base
 	public void ElegirNivel()
 	{
 		Abrir();
-		Run("frames 1", "click GestorLandia LevelMenu", "click Nivel1 Elegir");
-		Assert.Equal(new[] { "1", "5", "1", "20 coins" }, new[] { "LevelGo", "DistaGo", "EnemiGo", "RewarGo" }.Select(k => PlayerPrefs.GetString(k)));
-		Assert.Equal(new[] { "Level :1", "Distance :5", "Enemies :1", "Reward :20 coins" }, new[] { "Lv", "Dista", "Enemie", "Rewar" }.Select(Texto));
+		Run("frames 1", "click GestorLandia LevelMenu", "click Nivel1 Elegir", "click Nivel2 Elegir");
+		Assert.Equal(new[] { "1", "10", "1", "20 coins" }, new[] { "LevelGo", "DistaGo", "EnemiGo", "RewarGo" }.Select(k => PlayerPrefs.GetString(k)));
+		Assert.Equal(new[] { "Level :1", "Distance :10", "Enemies :1", "Reward :20 coins" }, new[] { "Lv", "Dista", "Enemie", "Rewar" }.Select(Texto));
 	}
 
 	[Fact]
