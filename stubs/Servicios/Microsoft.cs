@@ -1,12 +1,8 @@
-// Replacement for the Microsoft Ads plugin types that MicrosoftAdsBridge.cs names (nothing is called on them).
+// Stand-in for the Microsoft Ads plugin types that MicrosoftAdsBridge.cs names (nothing is called on them).
 namespace Microsoft.UnityPlugins
 {
 	public enum ErrorCode
 	{
-		Unknown,
-		NoAdAvailable,
-		NetworkConnectionFailure,
-		ServerSideError
 	}
 
 	public interface IInterstitialAdFactory

@@ -7,8 +7,8 @@ namespace TouchControlsKit
 	/// <summary>A d-pad on screen, found by its object's name; it holds its axes until it is released or reset.</summary>
 	public class DPadBase : MonoBehaviour
 	{
-		public float horizontal, vertical;
-		public void ControlReset() { horizontal = 0; vertical = 0; }
+		public float horizontal;
+		public void ControlReset() { horizontal = 0; }
 	}
 
 	public static class InputManager
@@ -29,7 +29,7 @@ namespace TouchControlsKit
 			GameObject g = GameObject.Find(controllerName);
 			DPadBase d = g ? g.GetComponent<DPadBase>() : null;
 			if (d == null) return 0;
-			return axisName == "Horizontal" ? d.horizontal : d.vertical;
+			return d.horizontal;
 		}
 	}
 }

@@ -11,14 +11,12 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public bool isKinematic, useGravity = true;
-		public float mass = 1;
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{
 			switch (mode)
 			{
-				case ForceMode.Force: velocity += force * Time.deltaTime / mass; break;
+				case ForceMode.Force:
 				case ForceMode.Acceleration: velocity += force * Time.deltaTime; break;
-				case ForceMode.Impulse: velocity += force / mass; break;
 				default: velocity += force; break;
 			}
 		}
@@ -47,7 +45,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics
@@ -74,7 +71,7 @@ namespace UnityEngine
 					{
 						mejor = d;
 						tocado = true;
-						hitInfo = new RaycastHit { point = ray.GetPoint(d), distance = d, transform = g.transform, collider = b };
+						hitInfo = new RaycastHit { transform = g.transform };
 					}
 			}
 			return tocado;
@@ -133,7 +130,7 @@ namespace UnityEngine
 	}
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer { }
-	public class SpriteRenderer : Renderer { public Sprite sprite; }
+	public class SpriteRenderer : Renderer { }
 
 	public class Light : Behaviour { public Color color = Color.white; }
 	public static class RenderSettings { public static Color ambientSkyColor; }
@@ -175,11 +172,10 @@ namespace UnityEngine
 	}
 	public static class AudioListener { public static float volume = 1; }
 
-	/// <summary>Plays for duration seconds of game time (unless it loops), then it is stopped and no longer alive.</summary>
+	/// <summary>Plays from its enabling for duration seconds of game time, then it is stopped and no longer alive.</summary>
 	public class ParticleSystem : Component
 	{
 		public float duration = 1, time;
-		public bool loop, playOnAwake = true;
 		bool sonando, parado = true;
 		public bool isPlaying { get { return sonando; } }
 		public bool isStopped { get { return parado; } }
@@ -187,12 +183,12 @@ namespace UnityEngine
 		public void Stop(bool withChildren = true) { sonando = false; parado = true; }
 		public void Clear(bool withChildren = true) { }
 		public bool IsAlive(bool withChildren = true) { return !parado; }
-		internal override void AlActivar() { if (playOnAwake) { time = 0; Play(); } }
+		internal override void AlActivar() { time = 0; Play(); }
 		internal void Correr(float dt)
 		{
 			if (!sonando) return;
 			time += dt;
-			if (!loop && time >= duration) Stop();
+			if (time >= duration) Stop();
 		}
 	}
 

@@ -20,7 +20,6 @@ namespace UnityEngine {
 		public float z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) { this.x = x; this.y = y; z = 0f; }
 
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
@@ -163,11 +162,6 @@ namespace UnityEngine {
 			if (value > max) return max;
 			return value;
 		}
-		public static int Clamp(int value, int min, int max) {
-			if (value < min) return min;
-			if (value > max) return max;
-			return value;
-		}
 		public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
 
 	}
@@ -179,7 +173,6 @@ namespace UnityEngine {
 		public float a;
 
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; a = 1f; }
 
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
 		public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
@@ -260,15 +253,10 @@ namespace UnityEngine {
 
 		public Vector3 origin { get; set; }
 		public Vector3 direction { get { return m_Direction; } set { m_Direction = value.normalized; } }
-
-		public Vector3 GetPoint(float distance) { return origin + m_Direction * distance; }
 	}
 
 	public struct RaycastHit {
-		public Vector3 point { get; set; }
-		public float distance { get; set; }
 		public Transform transform { get; set; }
-		public Collider collider { get; set; }
 	}
 
 	public static class Random {

@@ -168,7 +168,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Finds a message by name on the class or its bases (most derived first), public or private.</summary>
-		public static void Enviar(MonoBehaviour m, string nombre, object valor)
+		internal static void Enviar(MonoBehaviour m, string nombre, object valor)
 		{
 			Type t = m.GetType();
 			if (!mensajes.TryGetValue((t, nombre), out MethodInfo mi))
@@ -298,7 +298,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float time, deltaTime, timeScale = 1;
-		public static int frameCount;
+		internal static int frameCount;
 		internal static void Avanzar(float paso)
 		{
 			frameCount++;

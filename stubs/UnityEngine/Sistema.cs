@@ -67,11 +67,10 @@ namespace UnityEngine
 	}
 
 	public enum KeyCode { None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Space, Return, Escape }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended }
 	public struct Touch
 	{
 		public TouchPhase phase;
-		public Vector2 position;
 	}
 
 	/// <summary>What the host sets now is what the game reads in the next frame.</summary>
@@ -106,7 +105,7 @@ namespace UnityEngine
 		public static int width = 1280, height = 720, sleepTimeout = SleepTimeout.SystemSetting;
 	}
 
-	public enum RuntimePlatform { WindowsPlayer, LinuxPlayer, Android, IPhonePlayer }
+	public enum RuntimePlatform { WindowsPlayer, Android }
 
 	public static class Application
 	{
