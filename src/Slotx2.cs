@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// The mission machine: while switched on it spins until the quest panel is awake, then picks the
+/// The mission machine: when switched on it waits until the quest panel is awake, then picks the
 /// mission type and goal (1 to 8 each) and starts the quest.
 /// </summary>
 public class Slotx2 : MonoBehaviour {
@@ -11,19 +11,12 @@ public class Slotx2 : MonoBehaviour {
 	public static int TipoMision;
 	public QuestEvents quest;
 
-	bool elegido;
-
 	void Awake () {
 		hagoQuest = false;
 	}
 
 	void OnEnable () {
-		elegido = false;
 		StartCoroutine(Elige());
-	}
-
-	void Update () {
-		if (!elegido) transform.Rotate(0, 360 * Time.deltaTime, 0);
 	}
 
 	IEnumerator Elige () {
@@ -34,7 +27,6 @@ public class Slotx2 : MonoBehaviour {
 		int meta = Random.Range(1, 9);
 		TipoMision = tipo;
 		hagoQuest = true;
-		elegido = true;
 		quest.Activar(tipo, meta);
 	}
 }
