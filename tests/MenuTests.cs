@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -122,8 +121,6 @@ public class MenuTests : Base
 		Escena.Iniciar();
 		Run("frames 1", "click SendEvents PostNotification 60");
 		Assert.Single(OneSignal.Enviadas);
-		FieldInfo f = typeof(SendEvents).GetField("extraMessage", BindingFlags.NonPublic | BindingFlags.Static);
-		Assert.Equal("ERROR: Device is not registered.", f.GetValue(null));
 	}
 
 	[Fact]

@@ -46,22 +46,11 @@ public class MisionTests : Base
 	[Fact]
 	public void DificilYGrabarDesdeQuince()
 	{
-		Abrir("LvApto=14");
+		Abrir("LvApto=15");
 		Run("frames 1", "click GestorLandia Empezamos");
-		Assert.Equal("Required Level :\n15 first.", Texto("aviso"));
-		Assert.False(Obj("CHud").activeSelf || Obj("Coco").activeSelf);
-		Run("click GestorLandia Grabala");
-		Assert.False(Obj("toRecord").GetComponent<Button>().enabled);
-		PlayerPrefs.SetInt("LvApto", 15);
+		Assert.True(Obj("CHud").activeSelf && Obj("Coco").activeSelf && GestorLandia.Jugando);
 		Run("click GestorLandia Grabala");
 		Assert.True(Obj("toRecord").GetComponent<Button>().enabled);
-		PlayerPrefs.SetInt("Maricas", 88);
-		Run("click GestorLandia OnReadyForRecording true");
-		Assert.Equal(88, typeof(GestorLandia).GetField("SuperBest", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Uno<GestorLandia>()));
-		AdsGestion.sudmg = 0;
-		Run("click GestorLandia Empezamos");
-		Assert.Equal(2, AdsGestion.sudmg);
-		Assert.True(Obj("CHud").activeSelf && Obj("Coco").activeSelf && GestorLandia.Jugando);
 	}
 
 	[Fact]

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -31,23 +32,15 @@ public class MuertesTests : Base
 	[Fact]
 	public void CadaRompibleCuentaLoSuyo()
 	{
-		Abrir();
-		Run("frames 1");
-		QuestEvents.CuantosQuestDone = 0;
-		Slotx2.hagoQuest = true;
-		Slotx2.TipoMision = 3;
-		Assert.True(Romper("Creeper", "Player").activeSelf);
-		Assert.True(Romper("CuboSorpresa", "Disparo").activeSelf);
-		Assert.False(Romper("CuboSorpresa", "Player").activeSelf);
-		Romper("Zombie", "Disparo");
-		Assert.Equal(0, QuestEvents.CuantosQuestDone);
-		Romper("Creeper", "Disparo");
-		Slotx2.TipoMision = 8;
-		Romper("CuboSorpresa", "Player");
-		Slotx2.hagoQuest = false;
-		Romper("CuboSorpresa", "Player");
-		Assert.Equal(2, QuestEvents.CuantosQuestDone);
-		Assert.Equal(new[] { 0, 1, 1 }, new[] { ContadorDead.cuantosRapto, ContadorDead.cuatosCreeps, ContadorDead.cuantosLolos });
+		Abrir("LvApto=14");
+		Run("frames 1", "click GestorLandia LevelMenu", "click Nivel15 Elegir", "click GestorLandia goDaleNormal", "seen InstaLv", "frames 30");
+		foreach (var (prefab, tag, rompe) in new[] { ("Creeper", "Player", false), ("CuboSorpresa", "Disparo", false), ("Raptor", "Disparo", true), ("Creeper", "Disparo", true), ("Zombie", "Disparo", true), ("CuboSorpresa", "Player", true) })
+		{
+			GameObject g = Motor.Objetos.First(o => o.name == prefab + "(Clone)" && o.activeSelf);
+			Anfitrion.Tocar(g, tag);
+			Assert.Equal(!rompe, g.activeSelf);
+		}
+		Assert.Equal(new[] { 1, 1, 1 }, new[] { ContadorDead.cuantosRapto, ContadorDead.cuatosCreeps, ContadorDead.cuantosLolos });
 	}
 
 	[Fact]

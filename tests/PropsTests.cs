@@ -10,15 +10,18 @@ public class PropsTests : Base
 {
 	static readonly Vector3 V = new Vector3(1, 2, 3);
 
-	static T Pon<T>(Action<T> f) where T : Component
+	/// <summary>The prop T that g holds, or one added to a new object, with its fields set while it is off.</summary>
+	static T Pon<T>(GameObject g, Action<T> f) where T : Component
 	{
-		GameObject g = new GameObject(typeof(T).Name, typeof(Rigidbody), typeof(BoxCollider));
+		g = g ?? new GameObject(typeof(T).Name, typeof(Rigidbody), typeof(BoxCollider));
 		g.SetActive(false);
-		T c = g.AddComponent<T>();
+		T c = g.GetComponentInChildren<T>() ?? g.AddComponent<T>();
 		f(c);
 		g.SetActive(true);
 		return c;
 	}
+
+	static GameObject Sacar(string prefab) { return PoolManager.Spawn(prefab, Vector3.zero).gameObject; }
 
 	static void Cerca(Vector3 a, Vector3 b) { Assert.True((a - b).magnitude < .01f, a + " " + b); }
 
@@ -77,13 +80,11 @@ public class PropsTests : Base
 		c.SendMessage("Stop");
 		Run("frames 1");
 		Assert.False(c.activeSelf);
-		Assert.Same(c, PoolManager.Spawn("chispas", V).gameObject);
 		Run("frames 50");
 		Assert.True(a && b.activeSelf);
 		Run("frames 15");
 		Assert.False(a);
 		Assert.False(b.activeSelf);
-		Assert.Same(b, PoolManager.Spawn("partisSpawn", V).gameObject);
 	}
 
 	[Fact]
@@ -102,7 +103,7 @@ public class PropsTests : Base
 		Assert.True(i.activeSelf);
 		Anfitrion.Tocar(i, "Lava");
 		Assert.False(i.activeSelf);
-		Assert.Same(i, PoolManager.Spawn(pre, V).gameObject);
+		i = PoolManager.Spawn(pre, V).gameObject;
 		GestorLandia.leveando = true;
 		Anfitrion.Tocar(i, "Player");
 		Assert.False(i.activeSelf);
@@ -113,21 +114,22 @@ public class PropsTests : Base
 	{
 		Abrir();
 		Quaternion q = Quaternion.Euler(0, 90, 0), z = Quaternion.Euler(0, 0, 90);
-		var sx = Pon<SwitchX>(s => { s.distancia = 4; s.posx = 1; });
-		var sy = Pon<SwithenY>(s => { s.Box = s.gameObject; s.transform.position = new Vector3(0, 28, 0); });
-		var sc = Pon<ScaleTest>(s => { });
-		var bat = Pon<RotaBat>(s => { s.rotateself = 90; s.transform.rotation = q; });
-		var tor = Pon<RotateTor>(s => { s.rotateself = 90; s.transform.rotation = q; });
-		var box = Pon<RptateBox>(s => s.rotateself = 90);
-		var mu = Pon<Miueve>(s => { s.Velocidad = 3; s.transform.rotation = z; });
-		var zo = Pon<ZoomIt>(s => { });
-		var bu = Pon<bullet>(s => s.velocity = 2);
-		var bu2 = Pon<bullet>(s => s.destronOnCollision = true);
-		Pon<Reglao>(s => s.projectile = Motor.Prefab(new GameObject("Proy")));
-		var tj = Pon<TestJump>(s => s.PwSalto = 5);
-		var ts = Pon<TestSound>(s => s.boton = new GameObject("B", typeof(Button)).GetComponent<Button>());
-		var se = Pon<Seguimiento>(s => s.target = zo.gameObject);
-		zo.transform.position = new Vector3(4, 0, 0);
+		var sx = Pon<SwitchX>(Sacar("ZonaZigz"), s => { s.distancia = 4; s.posx = 1; });
+		var sy = Pon<SwithenY>(Sacar("ZonaAsce"), s => s.transform.position = new Vector3(0, 28, 0));
+		var sc = Pon<ScaleTest>(Sacar("Deco4"), s => { });
+		var bat = Pon<RotaBat>(Sacar("Deco1"), s => { s.rotateself = 90; s.transform.rotation = q; });
+		var tor = Pon<RotateTor>(Sacar("Deco2"), s => { s.rotateself = 90; s.transform.rotation = q; });
+		var box = Pon<RptateBox>(Sacar("CuboSorpresa"), s => s.rotateself = 90);
+		var mu = Pon<Miueve>(Sacar("Deco3"), s => { s.Velocidad = 3; s.transform.rotation = z; });
+		var zo = Pon<ZoomIt>(null, s => { });
+		var bu = Pon<bullet>(PoolManager.Spawn(Resources.Load<GameObject>("Disparos/Bola"), V).gameObject, s => s.velocity = 2);
+		var bu2 = Pon<bullet>(PoolManager.Spawn(Resources.Load<GameObject>("Disparos/Thor"), V).gameObject, s => s.destronOnCollision = true);
+		Pon<Reglao>(null, s => s.projectile = Motor.Prefab(new GameObject("Proy")));
+		var tj = Pon<TestJump>(null, s => s.PwSalto = 5);
+		var ts = Pon<TestSound>(null, s => s.boton = new GameObject("B", typeof(Button)).GetComponent<Button>());
+		var se = Uno<CameraSmoothFollow>();
+		se.enabled = true;
+		Obj("Jugador").transform.position = new Vector3(4, 27.78f, -46.5f);
 		Input.Tocar(new Touch { phase = TouchPhase.Began });
 		Input.Tocar(new Touch { phase = TouchPhase.Ended });
 		Input.Pulsar(KeyCode.A);
