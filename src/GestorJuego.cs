@@ -69,8 +69,7 @@ public class GestorJuego : MonoBehaviour
 			GameManager.Instance.Authenticate();
 		}
 		
-		// If sign-in has not finished by this check, Conectado is stored as 1 and the next launch
-		// will not sign in automatically.
+		// A sign-in still running stores nothing, so the next launch tries again.
 		if (GameManager.Instance.Authenticated) { 
 			
 			msg.text = "LogOut";
@@ -83,7 +82,7 @@ public class GestorJuego : MonoBehaviour
 		        Social.ReportScore(ebebe, "YOUR_LEADERBOARD_ID_LEVELS", (bool success) => { });
 		    
 			
-		} else {
+		} else if (!GameManager.Instance.Authenticating) {
 			userCancelled = 1;
 			PlayerPrefs.SetInt("Conectado", 1);
 			
@@ -155,7 +154,7 @@ public class GestorJuego : MonoBehaviour
 		
 		Beep();
 		if (GameManager.Instance.Authenticated)
-		{Beep();
+		{
 			GameManager.Instance.SignOut();
 			msg.text = "LogOut";
 			userCancelled = 1;
@@ -167,6 +166,7 @@ public class GestorJuego : MonoBehaviour
 			GameManager.Instance.Authenticate();
 			msg.text = "Connecting";
 			userCancelled = 0;
+			PlayerPrefs.SetInt("Conectado", 0);
 			
 		}
 		
