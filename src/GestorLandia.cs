@@ -157,7 +157,7 @@ public class GestorLandia : MonoBehaviour {
 
     public static GestorLandia GetInstance() {
         if (instance == null) {
-            instance = new GestorLandia();
+            instance = FindObjectOfType<GestorLandia>();
         }
         return instance;
     }
@@ -200,7 +200,11 @@ public class GestorLandia : MonoBehaviour {
         else
         {
             instalado = true;
+            oj_intent.Dispose();
         }
+        pm.Dispose();
+        ca.Dispose();
+        up.Dispose();
     }
 
 
@@ -283,7 +287,7 @@ public class GestorLandia : MonoBehaviour {
         backShoot.SetActive(false);
     }
     /// <summary>
-    /// Grants 2500 coins and sets "Shoots" to 1 when the companion game is found. Awake hides the
+    /// Grants 2500 coins once and sets "Shoots" to 1 when the companion game is found. Awake hides the
     /// offer button once "Shoots" is 1.
     /// </summary>
     public void ShowShoty()
@@ -296,7 +300,8 @@ public class GestorLandia : MonoBehaviour {
         {
             restar.text = Language.Get("REST");
             shoottx.text = Language.Get("SHOOTYOK");
-            Monedero.m_cmonedas += 2500;
+            if (PlayerPrefs.GetInt("Shoots") == 0)
+                Monedero.m_cmonedas += 2500;
             PlayerPrefs.SetInt("Perras", Monedero.m_cmonedas);
             PlayerPrefs.SetInt("Shoots", 1);
         }
@@ -445,6 +450,7 @@ public class GestorLandia : MonoBehaviour {
     IEnumerator FadeOutLevelLabel()
     {
         ImagenFade.SetActive(true);
+        aFadear.CrossFadeAlpha(1f, 0f, false);
 
         yield return new WaitForSeconds(0.85f);
         aFadear.CrossFadeAlpha(0f, .85f, false);
@@ -520,6 +526,7 @@ public class GestorLandia : MonoBehaviour {
 
         shareTexture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         shareTexture.Apply();
+        Destroy(shareTexture);
     }
 
     
@@ -890,10 +897,10 @@ public class GestorLandia : MonoBehaviour {
         {
             Rvives.SetActive(false);
             Seguimiento.LesGo();
-            context.text = Language.Get("SAVE") + Costo.ToString();
             Monedero.m_cmonedas -= Costo;
             Continues++;
             Costo *= 2;
+            context.text = Language.Get("SAVE") + Costo.ToString();
             Jugando = true;
             CHud.SetActive(true);
 
@@ -1034,10 +1041,6 @@ public class GestorLandia : MonoBehaviour {
             if (contadorAds <= 0)
             {
                 ResetCont();
-                if (Advertisement.IsReady())
-                {
-                    Advertisement.Show();
-                }
                 var options = new ShowOptions()
                 {
                     resultCallback = result =>

@@ -23,6 +23,10 @@ namespace UnityEngine
 			}
 			return (T)(object)new AndroidJavaObject();
 		}
+
+		public void Dispose()
+		{
+		}
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

@@ -27,6 +27,12 @@ namespace UnityEngine
 		public override string ToString() { return name; }
 
 		public static void Destroy(Object o) { Motor.Destruir(o); }
+		public static T FindObjectOfType<T>() where T : Object
+		{
+			foreach (GameObject g in Motor.Objetos)
+				if (g.activeInHierarchy && g.GetComponent(typeof(T)) is T c) return c;
+			return null;
+		}
 		public static void DontDestroyOnLoad(Object o)
 		{
 			GameObject go = o as GameObject ?? (o as Component)?.gameObject;
