@@ -65,7 +65,7 @@ public static class Escena
 
 		// The pools and every prefab the scripts spawn by name.
 		GameObject zonaZigz = Prefab("ZonaZigz", "Pisable", 8, typeof(BoxCollider), typeof(MeshRenderer));
-		Motor.Prefab(Obj("Plataforma", zonaZigz, typeof(SwitchX)));
+		Motor.Prefab(Obj("Plataforma", zonaZigz, typeof(SwitchX))).transform.localPosition = new Vector3(0, .5f, 0);
 		GameObject zonaAsce = Prefab("ZonaAsce", "Pisable", 8, typeof(BoxCollider), typeof(MeshRenderer), typeof(SwithenY));
 		zonaAsce.GetComponent<SwithenY>().Box = zonaAsce;
 		GameObject moneda = Prefab("Moneda", "Monedas", 0, typeof(Rigidbody), typeof(BoxCollider), typeof(RotaMonedas));

@@ -41,10 +41,9 @@ public class LvCtrl : MonoBehaviour
 	private bool countdownRunning = true;
 
 	/// <summary>
-	/// OnStart is not a Unity message, so nothing here runs unless it is called explicitly, and
-	/// alini keeps its default until then.
+	/// The cursor's starting position, where an "end" instruction puts it back.
 	/// </summary>
-	void OnStart()
+	void Start()
 	{
 		alini = transform.position;
 	}

@@ -20,7 +20,7 @@ public class SwitchX : MonoBehaviour
 
     private bool isScaling;
 
-    void Start()
+    void Awake()
     {
         startpos = transform.localPosition;
        

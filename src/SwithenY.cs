@@ -31,6 +31,12 @@ public class SwithenY : MonoBehaviour
         StartCoroutine(MoveY());
     }
 
+    void OnDisable()
+    {
+        // Back to the base point, so a cycle stopped while raised does not lift the next one.
+        transform.position = MiVector3;
+    }
+
     void Update()
     {
         // Box must have a BoxCollider. It is solid only while this object is below 27.8.

@@ -8,7 +8,7 @@ public class bullet : ObjectPool {
 	/// lives.
 	/// </summary>
 	private void FixedUpdate () {
-		GetComponent<Rigidbody>().AddForce(Vector3.forward * velocity,ForceMode.VelocityChange);
+		GetComponent<Rigidbody>().AddForce(transform.forward * velocity,ForceMode.VelocityChange);
 	}
 	void OnCollisionEnter(){
 		// A deactivated copy can be reused; a destroyed one cannot.
