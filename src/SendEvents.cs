@@ -59,7 +59,7 @@ public class SendEvents : MonoBehaviour
                 notification["include_player_ids"] = new List<string>() { userId };
                 // send_after is a UTC time, seconds from now; for example, 3600 schedules it one
                 // hour later.
-                notification["send_after"] = System.DateTime.Now.ToUniversalTime().AddSeconds(seconds).ToString("U");
+                notification["send_after"] = System.DateTime.Now.ToUniversalTime().AddSeconds(seconds).ToString("U", System.Globalization.CultureInfo.InvariantCulture);
                 extraMessage = "Posting test notification now.";
 
                 OneSignal.PostNotification(notification, (responseSuccess) =>
