@@ -125,6 +125,7 @@ public class CtrlJuga : MonoBehaviour
 
 		mistiros = Resources.Load("Disparos/"+Tiro) as GameObject;
 		Saltos = csaltos;
+		SaltosQuedan = Saltos;
 		myanim = wanimas;
 	}	
 
@@ -209,9 +210,9 @@ public class CtrlJuga : MonoBehaviour
 			GameObject quemamono = PoolManager.Spawn (mistiros, Mano.position).gameObject;
 			quemamono.GetComponent<Rigidbody>().AddForce(this.transform.forward * velosho);
 
-			// A new PoolItem is added on every spawn, so pooled objects that get reused collect
-			// several of them.
-			quemamono.AddComponent <PoolItem>();
+			// A reused shot keeps the PoolItem added when it was first spawned.
+			if (quemamono.GetComponent<PoolItem>() == null)
+				quemamono.AddComponent <PoolItem>();
 		}
 		//Jumpo	
 		if (InputManager.GetButtonDown("jumpButton") && SaltosQuedan >0)

@@ -169,7 +169,7 @@ public class GestorCubos : MonoBehaviour {
 			{
 				usadoeleva = true;
 				transform.position = new Vector3(transform.position.x + 1.0f, transform.position.y, transform.position.z);
-				PoolManager.Spawn("ZonaAsce", transform.position, Quaternion.Euler(0f, 180f, 0f));
+				PoolManager.Spawn(ZonaAsce, transform.position, Quaternion.Euler(0f, 180f, 0f));
 				transform.position = new Vector3(transform.position.x + 1.0f, transform.position.y, transform.position.z);
 				HagoHueco = true;
 				pastospu = 0;

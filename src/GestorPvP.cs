@@ -32,7 +32,7 @@ public class GestorPvP : MonoBehaviour {
 	void Update()
 	{
 		CuanToTemp+= Time.deltaTime;
-				// Mathf.Round rounds to even at .5, so at 2.5 seconds the text shows "2", not "3".
-				timer.text = Mathf.Round(CuanToTemp).ToString() ;
+				// Whole seconds elapsed: 0.6 s shows "0".
+				timer.text = Mathf.Floor(CuanToTemp).ToString() ;
 	}
 }

@@ -14,8 +14,11 @@ public class TestSound : MonoBehaviour
         {
             boton.gameObject.AddComponent<EventTrigger>();
         }
-        // Every enable adds one more listener, and none is removed here.
-        boton.onClick.AddListener(() => { PlayClickClip(); });
+        boton.onClick.AddListener(PlayClickClip);
+	}
+
+	void OnDisable () {
+        boton.onClick.RemoveListener(PlayClickClip);
 	}
 
     //Function that we are going to call to play the desired sound

@@ -156,6 +156,7 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public static float Round(float f) { return (float)Math.Round(f); }
+		public static float Floor(float f) { return (float)Math.Floor(f); }
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 		public static float Clamp(float value, float min, float max) {
 			if (value < min) return min;

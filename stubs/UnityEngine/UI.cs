@@ -22,6 +22,7 @@ namespace UnityEngine.UI
 		{
 			readonly List<Action> oyentes = new List<Action>();
 			public void AddListener(Action call) { oyentes.Add(call); }
+			public void RemoveListener(Action call) { oyentes.Remove(call); }
 			public void Invoke() { foreach (Action a in oyentes.ToArray()) a(); }
 		}
 		public bool interactable = true;
