@@ -90,6 +90,7 @@ public class CarreraTests : Base
 		Morir();
 		Run("click GestorLandia ContiCoin");
 		Assert.Equal(200, Monedero.m_cmonedas);
+		Assert.Equal("Continue for 200", Texto("context"));
 		Assert.True(!Gl.Rvives.activeSelf && LaVida.Vives);
 		Run("frames 130");
 		Morir();

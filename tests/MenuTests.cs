@@ -39,6 +39,8 @@ public class MenuTests : Base
 		Assert.True(On("ImagenFade"));
 		Run("click GestorLandia Play", "frames 110");
 		Assert.False(On("ImagenFade"));
+		Run("click GestorLandia aEscena", "frames 1");
+		Assert.Equal(1, Obj("ImagenFade").GetComponent<UnityEngine.UI.Image>().color.a);
 		Run("click GestorLandia ajustes", "click GestorLandia ToGleSound", "click GestorLandia ToGleShadow");
 		Assert.True(On("CSettings") && !On("CPlay"));
 		Assert.Equal((0, 1, 1), (AudioListener.volume, PlayerPrefs.GetInt("Sound"), PlayerPrefs.GetInt("Sombras")));
@@ -97,7 +99,10 @@ public class MenuTests : Base
 		Escena.Iniciar();
 		Run("frames 1");
 		Sesion(false);
-		Run("click GestorJuego OnAchievements", "frames 1");
+		Run("click GestorJuego OnSignIn", "frames 1");
+		Sesion(true);
+		Assert.Equal(0, PlayerPrefs.GetInt("Conectado"));
+		Run("click GestorJuego OnSignIn", "click GestorJuego OnAchievements", "frames 1");
 		Sesion(true);
 		Assert.Equal(0, PlayerPrefs.GetInt("Conectado"));
 		Run("click GestorJuego OnSignIn", "click GestorJuego OnHighScores", "frames 1");
@@ -111,8 +116,12 @@ public class MenuTests : Base
 		Abrir("Perras=300", "LvApto=12", "MiPiel=Luis", "Maricas=77", "Comprados=3");
 		Run("frames 1");
 		Assert.Equal(new Dictionary<string, string> { ["DineroActual"] = "300", ["LvUnlock"] = "12", ["MiPiel"] = "Luis", ["Puntuacion"] = "77", ["AnunxCoin"] = "3" }, OneSignal.Tags);
+		var cultura = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
 		Run("click SendEvents PostNotification 60");
+		System.Globalization.CultureInfo.CurrentCulture = cultura;
 		Assert.Equal(new List<string> { OneSignal.IdJugador }, Assert.Single(OneSignal.Enviadas)["include_player_ids"]);
+		Assert.InRange(System.DateTime.Parse((string)OneSignal.Enviadas[0]["send_after"], System.Globalization.CultureInfo.InvariantCulture), System.DateTime.UtcNow, System.DateTime.UtcNow.AddSeconds(61));
 		PlayerPrefs.SetInt("Perras", 5);
 		Run("click GestorPvP RestartThis", "frames 2");
 		Assert.Equal("300", OneSignal.Tags["DineroActual"]);
@@ -137,7 +146,7 @@ public class MenuTests : Base
 		Assert.True(On("backShoot") && On("bShooy"));
 		Assert.Equal(100, Monedero.m_cmonedas);
 		AndroidJavaObject.PaquetesInstalados.Add("com.ZenlaVan.ShootyHeroes");
-		Run("click GestorLandia ShowShoty");
+		Run("click GestorLandia ShowShoty", "click GestorLandia ShowShoty");
 		Assert.Equal((2600, 2600, 1), (Monedero.m_cmonedas, PlayerPrefs.GetInt("Perras"), PlayerPrefs.GetInt("Shoots")));
 		Escena.Iniciar();
 		Assert.False(On("bShooy"));

@@ -79,7 +79,7 @@ public class MisionTests : Base
 		GestorLandia.contadorAds = 1;
 		Advertisement.Resultado = ShowResult.Skipped;
 		Run("click GestorLandia Misiones");
-		Assert.Equal(2, Advertisement.Mostrados);
+		Assert.Equal(1, Advertisement.Mostrados);
 		Assert.Equal(15, GestorLandia.contadorAds);
 		Assert.False(Obj("CMision").activeSelf);
 		GestorLandia.contadorAds = 1;

@@ -30,6 +30,7 @@ public class NivelTests : Base
 		Assert.Equal(new[] { 4f }, Xs("Raptor"));
 		Assert.Equal(new[] { 9.5f }, Xs("META"));
 		Assert.Equal(7, Xs("Lava").Length);
+		Assert.Equal(new Vector3(2, 27.2f, -46.5f), Obj("InstaLv").transform.position);
 		Assert.Equal(65, Uno<CameraSmoothFollow>().cuanto);
 		Assert.True(Obj("Lluvia").activeSelf && Obj("Bosque").activeSelf && !Obj("Sol").activeSelf && !Obj("Noche").activeSelf);
 		GameObject j = Obj("Jugador");

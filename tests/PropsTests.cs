@@ -122,7 +122,7 @@ public class PropsTests : Base
 		var box = Pon<RptateBox>(Sacar("CuboSorpresa"), s => s.rotateself = 90);
 		var mu = Pon<Miueve>(Sacar("Deco3"), s => { s.Velocidad = 3; s.transform.rotation = z; });
 		var zo = Pon<ZoomIt>(null, s => { });
-		var bu = Pon<bullet>(PoolManager.Spawn(Resources.Load<GameObject>("Disparos/Bola"), V).gameObject, s => s.velocity = 2);
+		var bu = Pon<bullet>(PoolManager.Spawn(Resources.Load<GameObject>("Disparos/Bola"), V).gameObject, s => { s.velocity = 2; s.transform.rotation = q; });
 		var bu2 = Pon<bullet>(PoolManager.Spawn(Resources.Load<GameObject>("Disparos/Thor"), V).gameObject, s => s.destronOnCollision = true);
 		Pon<Reglao>(null, s => s.projectile = Motor.Prefab(new GameObject("Proy")));
 		var tj = Pon<TestJump>(null, s => s.PwSalto = 5);
@@ -136,9 +136,12 @@ public class PropsTests : Base
 		Run("dpad 1", "frames 15");
 		Assert.InRange(sc.transform.localScale.x, .4f, .9f);
 		Run("frames 45");
-		Cerca(new Vector3(1, 0, 2), sx.transform.position);
+		Cerca(new Vector3(1, .5f, 2), sx.transform.position);
 		Assert.InRange(sy.transform.position.y, 28.01f, 30);
 		Assert.False(sy.GetComponent<BoxCollider>().enabled);
+		sy.gameObject.SetActive(false);
+		sy.gameObject.SetActive(true);
+		Assert.Equal(28, sy.transform.position.y);
 		Cerca(q * z * V, bat.transform.rotation * V);
 		Cerca(z * q * V, tor.transform.rotation * V);
 		Cerca(q * V, box.transform.rotation * V);
@@ -146,7 +149,7 @@ public class PropsTests : Base
 		Assert.InRange(se.transform.position.x, 3.5f, 4);
 		zo.SendMessage("OnMouseDown");
 		Assert.Equal(Vector3.one * 3, zo.transform.localScale);
-		Assert.Equal(120, bu.GetComponent<Rigidbody>().velocity.z);
+		Cerca(new Vector3(120, 0, 0), bu.GetComponent<Rigidbody>().velocity);
 		Assert.Single(Motor.Objetos, g => g.name == "Proy(Clone)");
 		Assert.Equal(5, tj.GetComponent<Rigidbody>().velocity.y);
 		Assert.NotNull(ts.boton.GetComponent<EventTrigger>());
