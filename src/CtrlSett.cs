@@ -7,7 +7,6 @@ public class CtrlSett : MonoBehaviour {
 	int langini;
 	int queBand;
 	public Text Langu;
-	static Dictionary<string, int> fr;
 
 	// Use this for initialization
 	void Start () {

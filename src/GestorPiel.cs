@@ -11,7 +11,6 @@ public class GestorPiel : MonoBehaviour {
 	private string TipoPiel;
 	public GameObject PielChild;
 	private CtrlJuga miCtrl;
-	static Dictionary<string, int> lp;
 
 	void Awake () {
 		

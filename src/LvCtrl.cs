@@ -37,7 +37,6 @@ public class LvCtrl : MonoBehaviour
 
 	private Vector3 alini;
 	private bool construyendo;
-	private static Dictionary<String, int> lq;
 	private bool countdownRunning = true;
 
 	/// <summary>
