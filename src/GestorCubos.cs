@@ -99,10 +99,6 @@ public class GestorCubos : MonoBehaviour {
 			}
 			else
 			{
-				Vector3 positioncambia = transform.position;
-				positioncambia.x += .5f;
-
-
 				PoolManager.Spawn(ZonaVaci, transform.position, Quaternion.Euler(0f, 90f, 0f));
 				transform.position = new Vector3(transform.position.x + 1.0f, transform.position.y, transform.position.z);
 				HagoHueco = false;
@@ -118,9 +114,7 @@ public class GestorCubos : MonoBehaviour {
 			
 			// HagoHueco alternates ground and gap, so this branch never puts two gaps in a row.
 			if (HagoHueco)   
-			{Vector3 positioncambia = transform.position;
-				positioncambia.x += .5f;
-				PoolManager.Spawn(ZonaVaci, transform.position, Quaternion.Euler(0f, 90f, 0f));
+			{PoolManager.Spawn(ZonaVaci, transform.position, Quaternion.Euler(0f, 90f, 0f));
 				transform.position = new Vector3(transform.position.x + 1.0f, transform.position.y, transform.position.z);
 				HagoHueco = false;
 				masCanyon = 0;
@@ -139,8 +133,6 @@ public class GestorCubos : MonoBehaviour {
 
 			if (HagoHueco == true)
 			{
-					Vector3 positioncambia = transform.position;
-					positioncambia.x += .5f;
 				// The zigzag piece sits 0.5 further right and takes 1.5 after it, so it fills 2
 				// units instead of 1.
 				transform.position = new Vector3(transform.position.x +.5f, transform.position.y, transform.position.z);

@@ -66,10 +66,10 @@ public class LvCtrl : MonoBehaviour
 		soyLv = PlayerPrefs.GetString ("LevelGo");
 
 		// The level number comes from PlayerPrefs, so level "3" loads Resources/Niveles/Level3.
-		TextAsset levelScriptTextAsset = Resources.Load<TextAsset>("Niveles/Level"+soyLv.ToString());
+		TextAsset levelScriptTextAsset = Resources.Load<TextAsset>("Niveles/Level"+soyLv);
 
 		if(levelScriptTextAsset==null){
-			Debug.LogError("No tenemos daots para nivel "+soyLv.ToString());
+			Debug.LogError("No tenemos daots para nivel "+soyLv);
 			return;
 		}
 

@@ -54,7 +54,7 @@ public class QuestEvents : MonoBehaviour {
 
 	void Awake ()
 	{
-		(SpriteRegalo.GetComponent<MeshRenderer>()).enabled = true;
+		SpriteRegalo.GetComponent<MeshRenderer>().enabled = true;
 		Muneco.SetActive (false);
 		CoinGratis.SetActive (false);
 		ElMesh = Muneco.GetComponentInChildren<SkinnedMeshRenderer> ();
@@ -163,7 +163,7 @@ public class QuestEvents : MonoBehaviour {
 			TextRward.SetActive (false);
 			Instantiate (ParticulasEnd);
 			SpriteRegalo.SetActive (false);
-			(SpriteRegalo.GetComponent<MeshRenderer>()).enabled = false;
+			SpriteRegalo.GetComponent<MeshRenderer>().enabled = false;
 			// Range(0,10) gives 0-9; values 3-9 give a skin, so the odds are 7 in 10 for a skin
 			// and 3 in 10 for 100 coins.
 			int Quieroregalo = UnityEngine.Random.Range (0, 10);
