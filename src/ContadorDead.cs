@@ -15,7 +15,7 @@ public class ContadorDead : MonoBehaviour {
 	private int SuperBest;
 	public static int cuantosLolos;
 	public static int cuantosRapto;
-	public static int cuatosCreeps;
+	public static int cuantosCreeps;
 
 	/// <summary>
 	/// Counts load in Awake so they are set before any other Start runs; Start reads them again
@@ -23,7 +23,7 @@ public class ContadorDead : MonoBehaviour {
 	/// </summary>
 	void Awake(){
 		cuantosRapto = PlayerPrefs.GetInt("Raptors");
-		cuatosCreeps = PlayerPrefs.GetInt("Creepers");
+		cuantosCreeps = PlayerPrefs.GetInt("Creepers");
 		cuantosLolos = PlayerPrefs.GetInt("Zombies");
 		SuperBest = PlayerPrefs.GetInt ("Maricas");
 		BestText.text = "TOP  "+SuperBest;
@@ -31,7 +31,7 @@ public class ContadorDead : MonoBehaviour {
 
 	void Start () {
 		cuantosRapto = PlayerPrefs.GetInt("Raptors");
-		cuatosCreeps = PlayerPrefs.GetInt("Creepers");
+		cuantosCreeps = PlayerPrefs.GetInt("Creepers");
 		cuantosLolos = PlayerPrefs.GetInt("Zombies");
 	}
 
@@ -42,7 +42,7 @@ public class ContadorDead : MonoBehaviour {
 	public static void Achieves (){
 		
 		PlayerPrefs.SetInt("Raptors",cuantosRapto);
-		PlayerPrefs.SetInt("Creepers",cuatosCreeps);
+		PlayerPrefs.SetInt("Creepers",cuantosCreeps);
 		PlayerPrefs.SetInt("Zombies",cuantosLolos);
 
 		if (cuantosLolos >= 5) {
@@ -69,13 +69,13 @@ public class ContadorDead : MonoBehaviour {
 		}
 
 
-		if (cuatosCreeps >= 5) {
+		if (cuantosCreeps >= 5) {
 			GameManager.Instance.UnlockAchievement ("ACHIEVEMENT_ID_CREEPERS_5");
 		}
-		if (cuatosCreeps >= 50) {
+		if (cuantosCreeps >= 50) {
 			GameManager.Instance.UnlockAchievement ("ACHIEVEMENT_ID_CREEPERS_50");
 		}
-		if (cuatosCreeps >= 500) {
+		if (cuantosCreeps >= 500) {
 			GameManager.Instance.UnlockAchievement ("ACHIEVEMENT_ID_CREEPERS_500");
 			PlayerPrefs.SetInt ("Herobrine",1);
 		}

@@ -48,7 +48,7 @@ public class CtrlJuga : MonoBehaviour
 	/// </summary>
 	public static bool pisuelo ;
 	
-	bool pepero ;
+	bool derecha ;
 	
 	bool camino ;
 	
@@ -153,7 +153,7 @@ public class CtrlJuga : MonoBehaviour
 	public void AndoDe () {
 		if (posible){
 			state = State.Ando;
-			pepero = true;
+			derecha = true;
 			camino =true;
 		} else {
 			Poso();
@@ -165,7 +165,7 @@ public class CtrlJuga : MonoBehaviour
 
 
 		state = State.Ando;
-		pepero = false;
+		derecha = false;
 		camino =true;
 	}
 	
@@ -313,7 +313,7 @@ public class CtrlJuga : MonoBehaviour
 		}
 		//Ando y Poso
 
-		if (camino && pepero) {
+		if (camino && derecha) {
 
 			
 			miAnim.SetBool("Poso", false);
@@ -322,7 +322,7 @@ public class CtrlJuga : MonoBehaviour
 			transform.forward = new Vector3 ( 1 * EnX ,0 , 0);
 			transform.Translate(Vector3.forward * Time.deltaTime * EnX);
 		}
-		if (camino && !pepero) {
+		if (camino && !derecha) {
 			miAnim.SetBool("Poso", false);
 			transform.forward = new Vector3 ( -1 *EnX ,0 , 0);
 			// -Vector3.back is the local forward direction, the same as the right-facing case.

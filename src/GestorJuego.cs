@@ -74,12 +74,12 @@ public class GestorJuego : MonoBehaviour
 			
 			msg.text = "LogOut";
 	
-			int ebebe = PlayerPrefs.GetInt("totallv");
+			int totalNiveles = PlayerPrefs.GetInt("totallv");
 			
 		
 			
 		        Social.ReportScore(BestTop, "YOUR_LEADERBOARD_ID_DISTANCE", (bool success) => { });
-		        Social.ReportScore(ebebe, "YOUR_LEADERBOARD_ID_LEVELS", (bool success) => { });
+		        Social.ReportScore(totalNiveles, "YOUR_LEADERBOARD_ID_LEVELS", (bool success) => { });
 		    
 			
 		} else if (!GameManager.Instance.Authenticating) {

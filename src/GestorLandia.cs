@@ -562,8 +562,8 @@ public class GestorLandia : MonoBehaviour {
     /// </summary>
     public void ToGleShadow()
     {
-        int ap = PlayerPrefs.GetInt("Sombras");
-        if (ap == 1)
+        int sombras = PlayerPrefs.GetInt("Sombras");
+        if (sombras == 1)
         {
             QualitySettings.shadowDistance = 40;
             PlayerPrefs.SetInt("Sombras", 0);
@@ -585,10 +585,10 @@ public class GestorLandia : MonoBehaviour {
     /// </summary>
     public void LoadShadow()
     {
-        int app = PlayerPrefs.GetInt("Sombras");
-        int app1 = PlayerPrefs.GetInt("Sound");
+        int sombras = PlayerPrefs.GetInt("Sombras");
+        int sonido = PlayerPrefs.GetInt("Sound");
 
-        if (app1 == 0)
+        if (sonido == 0)
         {
             AudioListener.volume = 1;
             sound.color = Color.white;
@@ -601,7 +601,7 @@ public class GestorLandia : MonoBehaviour {
 
 
         }
-        if (app == 0)
+        if (sombras == 0)
         {
             QualitySettings.shadowDistance = 40;
 

@@ -25,7 +25,7 @@ public class LaVida : MonoBehaviour {
     public GestorLandia miGestor ;
     int posicion ;
     public GameObject coco;
-	Vector3 cocobakc;
+	Vector3 cocoback;
 	float saveX;
 	Vector3 pjback ;
 	Vector3 almorir;
@@ -143,8 +143,8 @@ public class LaVida : MonoBehaviour {
 		Physics.IgnoreLayerCollision(13,15,true);
 		// Coco moves back 5 units on x. The start of the player's lerp is almorir, which each
 		// death path sets.
-		cocobakc = new Vector3 (coco.transform.position.x - 5, 26.66f, -46.76f);
-		StartCoroutine(CocoTo( cocobakc, 3F));
+		cocoback = new Vector3 (coco.transform.position.x - 5, 26.66f, -46.76f);
+		StartCoroutine(CocoTo( cocoback, 3F));
 		pjback = new Vector3 (saveX , 27.78f, -46.5f);
 		// The position argument is ignored. The lerp runs from almorir to pjback, and saveX
 		// defaults to 0 if no SavePoint was hit.

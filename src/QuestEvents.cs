@@ -16,7 +16,7 @@ public class QuestEvents : MonoBehaviour {
 	public GameObject texQ;
 	Text miResto;
 	public GameObject Imgae;
-	Image LaQuesImgh;
+	Image LaQuesImg;
 
 	public static int CuantosQuestDone;
 	public GameObject LosCanvas;
@@ -64,13 +64,13 @@ public class QuestEvents : MonoBehaviour {
 		CuanToTemp = 0;
 		CuantosQuestDone = 0;
 		miResto = texQ.GetComponent<Text> ();
-		LaQuesImgh = Imgae.GetComponent<Image> ();
+		LaQuesImg = Imgae.GetComponent<Image> ();
 	}
 
 	// Use this for initialization
 	void Start () {
 		entregado = false;
-		LaQuesImgh.sprite = Runer;
+		LaQuesImg.sprite = Runer;
 	}
 
 	/// <summary>
@@ -110,41 +110,41 @@ public class QuestEvents : MonoBehaviour {
 
 		switch (mision) {
 		case 1:
-			LaQuesImgh.sprite = Runer;
+			LaQuesImg.sprite = Runer;
 			miResto.text = CuantosQuestDone+" / "+Temporizador;
 			break;
 		case 2:
-			LaQuesImgh.sprite = Raptor;
+			LaQuesImg.sprite = Raptor;
 			Temporizador = Temporizador * 0.1f;
 			miResto.text = CuantosQuestDone+" / "+Temporizador;
 			break;
 		case 3:
-			LaQuesImgh.sprite = Creep;
+			LaQuesImg.sprite = Creep;
 			Temporizador = Temporizador * 0.1f;
 			miResto.text = CuantosQuestDone+" / "+Temporizador;
 			break;
 		case 4:
-			LaQuesImgh.sprite = Zombie;
+			LaQuesImg.sprite = Zombie;
 			Temporizador = Temporizador * 0.1f;
 			miResto.text = CuantosQuestDone+" / "+Temporizador;
 			break;
 		case 5:
-			LaQuesImgh.sprite = Clock;
+			LaQuesImg.sprite = Clock;
 			// The timed quest counts seconds from the current done count, which Awake sets to 0.
 			CuanToTemp = CuantosQuestDone;
 			miResto.text = CuantosQuestDone+" / "+Temporizador;
 			break;
 		case 6:
-			LaQuesImgh.sprite = Runer;
+			LaQuesImg.sprite = Runer;
 			miResto.text = CuantosQuestDone+" / "+Temporizador;
 			break;
 		case 7:
-			LaQuesImgh.sprite = Monedas;
+			LaQuesImg.sprite = Monedas;
 			Temporizador = Temporizador * 0.1f;
 			miResto.text = CuantosQuestDone+" / "+Temporizador;
 			break;
 		case 8:
-			LaQuesImgh.sprite = Cubo;
+			LaQuesImg.sprite = Cubo;
 			Temporizador = Temporizador * 0.1f;
 			miResto.text = CuantosQuestDone+" / "+Temporizador;
 			break;

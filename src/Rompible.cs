@@ -18,7 +18,7 @@ public class Rompible : PoolItem {
 			ContadorDead.cuantosRapto++;
 			break;
 		case 3:
-			ContadorDead.cuatosCreeps++;
+			ContadorDead.cuantosCreeps++;
 			break;
 		case 4:
 			ContadorDead.cuantosLolos++;

@@ -18,7 +18,7 @@ public class SwitchX : MonoBehaviour
     private Vector3 MiVector3;
     private Vector3 endPos;
 
-    private bool isScaling;
+    private bool isMoving;
 
     void Awake()
     {
@@ -31,7 +31,7 @@ public class SwitchX : MonoBehaviour
         transform.localPosition = new Vector3(posx, transform.localPosition.y, transform.localPosition.z);
         // Reset because disabling the object stops the coroutine, possibly mid-move with the flag
         // still set.
-        isScaling = false;
+        isMoving = false;
         waittime = 0.5f;
         duration = 2;
         // Both endpoints are in world space, taken after x is set to posx.
@@ -43,10 +43,10 @@ public class SwitchX : MonoBehaviour
 
     public IEnumerator MoveY()
     {
-        if (isScaling)
+        if (isMoving)
             yield break;
 
-        isScaling = true;
+        isMoving = true;
         float startTime = Time.time;
         while (Time.time - startTime < duration)
         {
@@ -70,7 +70,7 @@ public class SwitchX : MonoBehaviour
             yield return null;
 
         }
-        isScaling = false;
+        isMoving = false;
         yield return new WaitForSeconds(3.0f);
         StartCoroutine(MoveY());
     }

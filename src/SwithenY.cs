@@ -15,12 +15,12 @@ public class SwithenY : MonoBehaviour
     private Vector3 MiVector3;
     private Vector3 endPos;
 
-    private bool isScaling;
+    private bool isMoving;
 
     void OnEnable()
     {
         // Cleared because a coroutine stopped by disabling may leave it true.
-        isScaling = false;
+        isMoving = false;
         waittime = Random.Range(0.5f, 2.2f);
 
         // The integer overload excludes the max, so this gives 1, 2, 3 or 4 seconds.
@@ -51,10 +51,10 @@ public class SwithenY : MonoBehaviour
     }
     public IEnumerator MoveY()
     {
-        if (isScaling)
+        if (isMoving)
             yield break;
 
-        isScaling = true;
+        isMoving = true;
         float startTime = Time.time;
         while (Time.time - startTime < duration)
         {
@@ -76,7 +76,7 @@ public class SwithenY : MonoBehaviour
             yield return null;
 
         }
-        isScaling = false;
+        isMoving = false;
         StartCoroutine(MoveY());
     }
 }

@@ -40,7 +40,7 @@ public class MuertesTests : Base
 			Anfitrion.Tocar(g, tag);
 			Assert.Equal(!rompe, g.activeSelf);
 		}
-		Assert.Equal(new[] { 1, 1, 1 }, new[] { ContadorDead.cuantosRapto, ContadorDead.cuatosCreeps, ContadorDead.cuantosLolos });
+		Assert.Equal(new[] { 1, 1, 1 }, new[] { ContadorDead.cuantosRapto, ContadorDead.cuantosCreeps, ContadorDead.cuantosLolos });
 	}
 
 	[Fact]
@@ -54,7 +54,7 @@ public class MuertesTests : Base
 			PlayerPrefs.DeleteAll();
 			GameManager.Reiniciar();
 			ContadorDead.cuantosRapto = n[0];
-			ContadorDead.cuatosCreeps = n[1];
+			ContadorDead.cuantosCreeps = n[1];
 			ContadorDead.cuantosLolos = n[2];
 			ContadorDead.Achieves();
 			for (int k = 0; k < 3; k++)
